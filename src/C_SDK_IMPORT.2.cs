@@ -129,6 +129,8 @@ namespace lanlaNor
         /// </summary>
         public static readonly double MIN_ROCKER_VALUE = 0.2;    //摇杆开始生效的最低值
         public bool button;                    //小按键按下信息
+        public bool startValue;
+        public int changeNum;
 
         public bool Button => this.button;
     }
@@ -142,6 +144,7 @@ namespace lanlaNor
         public short x;                         //摇杆 x 轴数据
         public short y;                         //摇杆 y 轴数据
         public ROCKERMODE mode;                // 摇杆类型
+        public ROCKEREDIR[] rockerDatas;
         /// <summary>
         /// In KEY mode the discrete button flag is used. Otherwise a diagonal direction also
         /// counts, for example RIGHTUP makes both IsUp and IsRight true.
@@ -158,6 +161,7 @@ namespace lanlaNor
         /// Has meaning only when mode is MULTIKEY.
         /// </summary>
         public short knobVal;                  //多状态按键值，只有 mode 等于 MULTIKEY 时有效
+        public int[] knobDatas;
     }
     public class HIDMultiSegmentKnob : HIDButton
     {
@@ -165,6 +169,7 @@ namespace lanlaNor
         /// 序号为 1~4
         /// </summary>
         public short pos;
+        public HIDKnob baseKnob;
     }
     /// <summary>
     /// 结构体1

@@ -83,6 +83,7 @@ namespace lanlaNor
             {
                 // The native start value is an integer flag, and any non-zero value is taken as
                 // pressed.
+                buttons[i] = new HIDButton();
                 buttons[i].startValue = hidDataC.buttons[i].startValue != 0;
                 buttons[i].changeNum = hidDataC.buttons[i].changeNum;
             }
