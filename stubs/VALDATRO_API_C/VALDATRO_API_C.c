@@ -471,7 +471,7 @@ ArrayStruct SwitchesDevice_getStateInfoByHid(Handle* device)
 {
     ArrayStruct state = { 0, NULL };
     Panel* p = device->open ? findPanel(device->path) : NULL;
-    if (p && p->length) {
+    if (p) {
         state.length = p->length;
         state.data = copyBytes(p->state, p->length);
     }
