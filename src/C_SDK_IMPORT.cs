@@ -100,7 +100,7 @@ namespace lanlaNor
         /// Field order and types must match the native struct exactly, because it is copied
         /// byte-for-byte with one-byte packing. In a 64-bit process the offsets run like this: the
         /// float at 0, the eight Int16 axes at 4 through 19, buttons from 20 to 1043, then the
-        /// seven IntArray-based fields at 12 bytes each. Inserting, reordering or resizing a field
+        /// nine IntArray-based fields at 12 bytes each. Inserting, reordering or resizing a field
         /// shifts everything after it.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -157,7 +157,7 @@ namespace lanlaNor
 
             /// <summary>
             /// The two trailing ints sit right after the last knob field. In a 64-bit process that
-            /// puts shift at offset 20 + 1024 + 7 × 12 = 1128 and buttonHandbrake at 1132.
+            /// puts shift at offset 20 + 1024 + 9 × 12 = 1152 and buttonHandbrake at 1156.
             /// </summary>
             public int shift;
 
