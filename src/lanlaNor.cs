@@ -356,13 +356,11 @@ namespace lanlaNor
                 IntPtr currentPtr = stringIntMap.data;
                 for (int i = 0; i < stringIntMap.size; i++)
                 {
-                    C_SDK_IMPORT.KeyValuePair kvp;
-                    kvp = (C_SDK_IMPORT.KeyValuePair)Marshal.PtrToStructure(currentPtr, typeof(C_SDK_IMPORT.KeyValuePair));
+                    C_SDK_IMPORT.KeyValuePair kvp = Marshal.PtrToStructure<C_SDK_IMPORT.KeyValuePair>(currentPtr);
                     string key = Marshal.PtrToStringAnsi(kvp.key);
-                    int value = kvp.value;
                     if (key != null)
                     {
-                        result[key] = value;
+                        result[key] = kvp.value;
                     }
                     // Elements are stepped by the marshalled size of KeyValuePair, which includes
                     // any padding after the int field, so the stride follows the native struct
@@ -454,7 +452,7 @@ namespace lanlaNor
         {
             C_SDK_IMPORT.StringIntMap stringIntMap = default(C_SDK_IMPORT.StringIntMap);
             stringIntMap.size = amp.Count;
-            int elementSize = Marshal.SizeOf(typeof(C_SDK_IMPORT.KeyValuePair));
+            int elementSize = Marshal.SizeOf<C_SDK_IMPORT.KeyValuePair>();
             // With an empty dictionary this requests a zero-byte block, and the native call then
             // receives size 0.
             stringIntMap.data = Marshal.AllocHGlobal(elementSize * stringIntMap.size);
@@ -477,11 +475,10 @@ namespace lanlaNor
             // The key pointers are read back out of the native block rather than kept in a managed
             // list, so each string allocated above is freed exactly once, after the native call
             // has returned.
-            for (int i = 0; i < (int)stringIntMap.size; i++)
+            for (int i = 0; i < stringIntMap.size; i++)
             {
-                C_SDK_IMPORT.KeyValuePair kvp = (C_SDK_IMPORT.KeyValuePair)Marshal.PtrToStructure(
-                    (IntPtr)stringIntMap.data + (i * elementSize),
-                    typeof(C_SDK_IMPORT.KeyValuePair));
+                C_SDK_IMPORT.KeyValuePair kvp = Marshal.PtrToStructure<C_SDK_IMPORT.KeyValuePair>(
+                    IntPtr.Add(stringIntMap.data, i * elementSize));
 
                 if (kvp.key != IntPtr.Zero)
                 {
@@ -578,8 +575,7 @@ namespace lanlaNor
                 {
                     // A null pointer in a slot gives a null entry in the list rather than being
                     // skipped.
-                    string strValue = Marshal.PtrToStringAnsi(Marshal.ReadIntPtr(colorListPtr.data, i * IntPtr.Size));
-                    colorList.Add(strValue);
+                    colorList.Add(Marshal.PtrToStringAnsi(Marshal.ReadIntPtr(colorListPtr.data, i * IntPtr.Size)));
                 }
 
                 C_SDK_IMPORT.freeCStringArray_C(ref colorListPtr);
@@ -651,12 +647,11 @@ namespace lanlaNor
                 IntPtr currentPtr = screenUIListPtr.data;
                 for (int i = 0; i < screenUIListPtr.size; i++)
                 {
-                    C_SDK_IMPORT.KeyValuePair kvp = (C_SDK_IMPORT.KeyValuePair)Marshal.PtrToStructure(currentPtr, typeof(C_SDK_IMPORT.KeyValuePair));
+                    C_SDK_IMPORT.KeyValuePair kvp = Marshal.PtrToStructure<C_SDK_IMPORT.KeyValuePair>(currentPtr);
                     string key = Marshal.PtrToStringAnsi(kvp.key);
-                    int value = kvp.value;
                     if (key != null)
                     {
-                        result[value] = key;
+                        result[kvp.value] = key;
                     }
                     currentPtr = IntPtr.Add(currentPtr, Marshal.SizeOf<C_SDK_IMPORT.KeyValuePair>());
                 }
@@ -715,12 +710,11 @@ namespace lanlaNor
         public static ERRORCODE setSteeringWheelShiftIndicatorColor(List<String> stringArray)
         {
             IntPtr[] ptrs = new IntPtr[stringArray.Count];
-            IntPtr dataPtr = IntPtr.Zero;
             for (int i = 0; i < stringArray.Count; i++)
             {
                 ptrs[i] = Marshal.StringToHGlobalAnsi(stringArray[i]);
             }
-            dataPtr = Marshal.AllocHGlobal(IntPtr.Size * stringArray.Count);
+            IntPtr dataPtr = Marshal.AllocHGlobal(IntPtr.Size * stringArray.Count);
             // The pointer table is copied in one step. With an empty list the block has zero bytes
             // and nothing is copied.
             Marshal.Copy(ptrs, 0, dataPtr, stringArray.Count);
@@ -779,8 +773,7 @@ namespace lanlaNor
             {
                 for (int i = 0; i < intArray.size; i++)
                 {
-                    int value = Marshal.ReadInt32(intArray.data, i * sizeof(int));
-                    managedArray.Add(value);
+                    managedArray.Add(Marshal.ReadInt32(intArray.data, i * sizeof(int)));
                 }
             }
             return managedArray;
@@ -858,12 +851,11 @@ namespace lanlaNor
                 IntPtr currentPtr = screenUIListPtr.data;
                 for (int i = 0; i < screenUIListPtr.size; i++)
                 {
-                    C_SDK_IMPORT.KeyValuePair kvp = (C_SDK_IMPORT.KeyValuePair)Marshal.PtrToStructure(currentPtr, typeof(C_SDK_IMPORT.KeyValuePair));
+                    C_SDK_IMPORT.KeyValuePair kvp = Marshal.PtrToStructure<C_SDK_IMPORT.KeyValuePair>(currentPtr);
                     string key = Marshal.PtrToStringAnsi(kvp.key);
-                    int value = kvp.value;
                     if (key != null)
                     {
-                        result[value] = key;
+                        result[kvp.value] = key;
                     }
                     currentPtr = IntPtr.Add(currentPtr, Marshal.SizeOf<C_SDK_IMPORT.KeyValuePair>());
                 }
