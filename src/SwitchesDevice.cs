@@ -85,20 +85,20 @@ namespace lanlaNor
         /// </summary>
         public List<byte> GetStateInfo(out ERRORCODE err)
         {
-            ArrayStruct str = SwitchesDevice_getStateInfo(this.DeviceHandle, out var errInt);
+            ArrayStruct stateInfo = SwitchesDevice_getStateInfo(this.DeviceHandle, out var errInt);
             err = (ERRORCODE)errInt;
             // On zero length or a null data pointer, freeArray is never called and an empty list
             // is returned.
-            if (str.length == 0 || str.data == IntPtr.Zero)
+            if (stateInfo.length == 0 || stateInfo.data == IntPtr.Zero)
             {
                 return new List<byte>();
             }
 
-            var result = new byte[str.length];
-            var ptr = str.data;
+            var result = new byte[stateInfo.length];
+            var ptr = stateInfo.data;
             // Copies one byte at a time so the native buffer can be freed before the list is
             // returned.
-            for (int i = 0; i < str.length; i++)
+            for (int i = 0; i < stateInfo.length; i++)
             {
                 result[i] = Marshal.ReadByte(ptr);
                 ptr = IntPtr.Add(ptr, 1);
@@ -106,7 +106,7 @@ namespace lanlaNor
 
             // Must run only after the copy has finished, because the bytes are read out of this
             // native buffer.
-            freeArray(str);
+            freeArray(stateInfo);
 
             return new List<byte>(result);
         }
@@ -115,21 +115,21 @@ namespace lanlaNor
         /// </summary>
         public List<byte> GetStateInfoByHid()
         {
-            var str = SwitchesDevice_getStateInfoByHid(this.DeviceHandle);
-            if (str.length == 0 || str.data == IntPtr.Zero)
+            var stateInfo = SwitchesDevice_getStateInfoByHid(this.DeviceHandle);
+            if (stateInfo.length == 0 || stateInfo.data == IntPtr.Zero)
             {
                 return new List<byte>();
             }
 
-            var result = new byte[str.length];
-            var ptr = str.data;
-            for (int i = 0; i < str.length; i++)
+            var result = new byte[stateInfo.length];
+            var ptr = stateInfo.data;
+            for (int i = 0; i < stateInfo.length; i++)
             {
                 result[i] = Marshal.ReadByte(ptr);
                 ptr = IntPtr.Add(ptr, 1);
             }
 
-            freeArray(str);
+            freeArray(stateInfo);
 
             return new List<byte>(result);
         }

@@ -563,22 +563,22 @@ namespace lanlaNor
         public static List<String> getSteeringWheelShiftIndicatorColor(ref ERRORCODE err)
         {
             int temp_err = (int)err;
-            var colorListPtr = C_SDK_IMPORT.getSteeringWheelShiftIndicatorColor_C(ref temp_err);
+            var colorArray = C_SDK_IMPORT.getSteeringWheelShiftIndicatorColor_C(ref temp_err);
             err = (ERRORCODE)temp_err;
 
             List<string> colorList = new List<string>();
             // The native array is freed only when its size is non-zero, so an empty result never
             // reaches the native free call.
-            if (colorListPtr.size != 0)
+            if (colorArray.size != 0)
             {
-                for (int i = 0; i < colorListPtr.size; i++)
+                for (int i = 0; i < colorArray.size; i++)
                 {
                     // A null pointer in a slot gives a null entry in the list rather than being
                     // skipped.
-                    colorList.Add(Marshal.PtrToStringAnsi(Marshal.ReadIntPtr(colorListPtr.data, i * IntPtr.Size)));
+                    colorList.Add(Marshal.PtrToStringAnsi(Marshal.ReadIntPtr(colorArray.data, i * IntPtr.Size)));
                 }
 
-                C_SDK_IMPORT.freeCStringArray_C(ref colorListPtr);
+                C_SDK_IMPORT.freeCStringArray_C(ref colorArray);
             }
             return colorList;
         }
@@ -590,18 +590,18 @@ namespace lanlaNor
         public static List<int> getSteeringWheelShiftIndicatorLightRpm(ref ERRORCODE err)
         {
             int temp_err = (int)err;
-            var rpmListPtr = C_SDK_IMPORT.getSteeringWheelShiftIndicatorLightRpm_C(ref temp_err);
+            var rpmArray = C_SDK_IMPORT.getSteeringWheelShiftIndicatorLightRpm_C(ref temp_err);
             err = (ERRORCODE)temp_err;
 
             List<int> rpmList = new List<int>();
-            IntPtr tempPtr = rpmListPtr.data;
-            for (int i = 0; i < rpmListPtr.size; i++)
+            IntPtr tempPtr = rpmArray.data;
+            for (int i = 0; i < rpmArray.size; i++)
             {
                 rpmList.Add(Marshal.ReadInt32(tempPtr));
                 tempPtr = IntPtr.Add(tempPtr, sizeof(int));
             }
 
-            C_SDK_IMPORT.freeIntArray_C(ref rpmListPtr);
+            C_SDK_IMPORT.freeIntArray_C(ref rpmArray);
             return rpmList;
         }
 
@@ -637,15 +637,15 @@ namespace lanlaNor
         public static Dictionary<int, string> getSteeringWheelScreenUIList(ref ERRORCODE err)
         {
             int temp_err = (int)err;
-            var screenUIListPtr = C_SDK_IMPORT.getSteeringWheelScreenUIList_C(ref temp_err);
+            var screenUIList = C_SDK_IMPORT.getSteeringWheelScreenUIList_C(ref temp_err);
             err = (ERRORCODE)temp_err;
 
             Dictionary<int, string> result = new Dictionary<int, string>();
 
-            if (screenUIListPtr.data != IntPtr.Zero && screenUIListPtr.size > 0)
+            if (screenUIList.data != IntPtr.Zero && screenUIList.size > 0)
             {
-                IntPtr currentPtr = screenUIListPtr.data;
-                for (int i = 0; i < screenUIListPtr.size; i++)
+                IntPtr currentPtr = screenUIList.data;
+                for (int i = 0; i < screenUIList.size; i++)
                 {
                     C_SDK_IMPORT.KeyValuePair kvp = Marshal.PtrToStructure<C_SDK_IMPORT.KeyValuePair>(currentPtr);
                     string key = Marshal.PtrToStringAnsi(kvp.key);
@@ -655,7 +655,7 @@ namespace lanlaNor
                     }
                     currentPtr = IntPtr.Add(currentPtr, Marshal.SizeOf<C_SDK_IMPORT.KeyValuePair>());
                 }
-                C_SDK_IMPORT.freeStringIntMap_C(ref screenUIListPtr);
+                C_SDK_IMPORT.freeStringIntMap_C(ref screenUIList);
             }
             return result;
         }
@@ -842,14 +842,14 @@ namespace lanlaNor
         public static Dictionary<int, string> getDisplayScreenScreenUIList(ref ERRORCODE err)
         {
             int temp_err = (int)err;
-            var screenUIListPtr = C_SDK_IMPORT.getDisplayScreenScreenUIList_C(ref temp_err);
+            var screenUIList = C_SDK_IMPORT.getDisplayScreenScreenUIList_C(ref temp_err);
             err = (ERRORCODE)temp_err;
 
             Dictionary<int, string> result = new Dictionary<int, string>();
-            if (screenUIListPtr.data != IntPtr.Zero && screenUIListPtr.size > 0)
+            if (screenUIList.data != IntPtr.Zero && screenUIList.size > 0)
             {
-                IntPtr currentPtr = screenUIListPtr.data;
-                for (int i = 0; i < screenUIListPtr.size; i++)
+                IntPtr currentPtr = screenUIList.data;
+                for (int i = 0; i < screenUIList.size; i++)
                 {
                     C_SDK_IMPORT.KeyValuePair kvp = Marshal.PtrToStructure<C_SDK_IMPORT.KeyValuePair>(currentPtr);
                     string key = Marshal.PtrToStringAnsi(kvp.key);
@@ -859,7 +859,7 @@ namespace lanlaNor
                     }
                     currentPtr = IntPtr.Add(currentPtr, Marshal.SizeOf<C_SDK_IMPORT.KeyValuePair>());
                 }
-                C_SDK_IMPORT.freeStringIntMap_C(ref screenUIListPtr);
+                C_SDK_IMPORT.freeStringIntMap_C(ref screenUIList);
             }
             return result;
         }
