@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using lanlaNor;
 
 namespace lanlaNor
 {
@@ -689,8 +688,8 @@ namespace lanlaNor
         public static extern ulong Effect_rgdAxesCount(IntPtr effect);
 
         /// <summary>
-        /// Returns a raw pointer whose element count comes from Effect_rgdAxesCount. The shown code
-        /// gives no free function for it.
+        /// Returns a raw pointer whose element count comes from Effect_rgdAxesCount. No free
+        /// function is declared for it.
         /// </summary>
         [DllImport(DLL_NAME, CallingConvention = CallingConvention.Cdecl)]
         public static extern IntPtr Effect_rgdAxes(IntPtr effect);

@@ -171,9 +171,6 @@ namespace lanlaNor
         public short pos;
         public HIDKnob baseKnob;
     }
-    /// <summary>
-    /// 结构体1
-    /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct HIDData
     {
@@ -187,9 +184,9 @@ namespace lanlaNor
         public short brake;                              //刹车轴数据，理论值 0~4095
         public short handbrake;                          //手刹轴数据，理论值 0~4095
         /// <summary>
-        /// SizeConst fixes the array at 128 elements, which is 2 × 64.
+        /// SizeConst fixes the array at 128 elements.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2 * 64)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         public HIDButton[] buttons;                      //128个按键数据
         public HIDRocker leftRocker5_8;                  //5-8 左拨片
         public HIDRocker rightRocker9_12;                //9-12 右拨片
